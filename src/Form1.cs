@@ -433,8 +433,7 @@ namespace TorresDeHanoi
             configuracaoAtual = new int[3, MaximoDeDiscos];
 
             // Each peg's x is the centre of its post label, e.g. label1 at 150 with width 10 gives
-            // 155. The disc moves assume the posts are exactly 250 pixels apart, as 155, 405 and
-            // 655 are.
+            // 155. The disc moves shift by the distance between these centres.
             mastros[0] = label1.Location.X + label1.Width/2;
             mastros[1] = label2.Location.X + label2.Width/2;
             mastros[2] = label3.Location.X + label3.Width/2;
@@ -606,9 +605,9 @@ namespace TorresDeHanoi
             mover[move_i].Visible = true;
             Thread.Sleep( atraso / 10 );
 
-            // The disc shifts 250 pixels for each peg of distance, which keeps it on the same
-            // centre offset it had on the old peg.
-            int x = aneis[anelID].Location.X + (destino - origem)*250;
+            // The disc shifts by the distance between the two pegs' centres, which keeps it on the
+            // same centre offset it had on the old peg.
+            int x = aneis[anelID].Location.X + (mastros[destino] - mastros[origem]);
             int y = 295 - 16*topo[destino];
             aneis[anelID].Location = new Point( x, y );
             numeroDeOperacoesRealizadas++;
