@@ -467,6 +467,17 @@ namespace TorresDeHanoi
         }
 
         /// <summary>
+        /// Repaints the form and then each control on it, as Windows does. Mono's Refresh paints
+        /// only the form itself, and during a solve no message loop paints the rest.
+        /// </summary>
+        public override void Refresh()
+        {
+            base.Refresh();
+            foreach (Control c in Controls)
+                c.Update();
+        }
+
+        /// <summary>
         /// Solves the puzzle recursively on the UI thread. The form does not handle input during
         /// the run, and it repaints only through the explicit Refresh calls.
         /// </summary>
