@@ -153,14 +153,16 @@ namespace TorresDeHanoi.Tests
             }
             Click("btn0");
             string shown = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            using (var timer = new Timer { Interval = 50 })
             {
-                foreach (Form open in Application.OpenForms)
-                    if (open.Modal) { shown = open.Text; open.Close(); timer.Stop(); return; }
-            };
-            timer.Start();
-            Click("btn2");
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms)
+                        if (open.Modal) { shown = open.Text; open.Close(); timer.Stop(); return; }
+                };
+                timer.Start();
+                Click("btn2");
+            }
             Assert.Equal(caption, shown);
             Assert.Equal(moves.ToString(), Text("lblNumOperacoes"));
         }
