@@ -516,7 +516,7 @@ namespace TorresDeHanoi
         {
             try
             {
-                atraso = int.Parse(txtAtraso.Text);
+                atraso = Math.Max(0, int.Parse(txtAtraso.Text));
             }
             catch
             {
