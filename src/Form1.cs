@@ -658,8 +658,8 @@ namespace TorresDeHanoi
             // btnReiniciar both parse this text again later.
             txtDiscos.Text = nDiscos.ToString();
             txtDiscos.SelectAll();
-            int operecoesNecessarias = (int)(Math.Pow((double)2, (double)nDiscos)) - 1;
-            lblNecessarias.Text = operecoesNecessarias.ToString();
+            int operacoesNecessarias = (int)(Math.Pow((double)2, (double)nDiscos)) - 1;
+            lblNecessarias.Text = operacoesNecessarias.ToString();
             this.Refresh();
         }
 
@@ -680,7 +680,7 @@ namespace TorresDeHanoi
             but.BackColor = Color.Gold;
             but.Text = "Mover a partir daqui";
         }
-        private void reinicarBotoes()
+        private void reiniciarBotoes()
         {
             btn0.Text = "Mover a partir daqui";
             btn1.Text = "Mover a partir daqui";
@@ -697,7 +697,7 @@ namespace TorresDeHanoi
         {
             // Clicking the selected source button a second time cancels the selection.
             if (btn0.FlatStyle != FlatStyle.Standard)
-                reinicarBotoes();
+                reiniciarBotoes();
             else
             {
                 // If no button is flat, this click picks the source. Otherwise the flat button is
@@ -717,7 +717,7 @@ namespace TorresDeHanoi
                         if (!efetuarMovimentoPropriamenteDito(2, 0, 1)) 
                             System.Windows.Forms.MessageBox.Show("Movimento Irregular");
                     }
-                    reinicarBotoes();
+                    reiniciarBotoes();
                 }
 
 
@@ -726,7 +726,7 @@ namespace TorresDeHanoi
         private void btn1_Click(object sender, EventArgs e)
         {
             if (btn1.FlatStyle != FlatStyle.Standard)
-                reinicarBotoes();
+                reiniciarBotoes();
             else
             {
                 if (btn0.FlatStyle == FlatStyle.Standard && btn2.FlatStyle == FlatStyle.Standard)   // Primeira escolha
@@ -746,7 +746,7 @@ namespace TorresDeHanoi
                         if (!efetuarMovimentoPropriamenteDito(2, 1, 0))
                             System.Windows.Forms.MessageBox.Show("Movimento Irregular");
                     }
-                    reinicarBotoes();
+                    reiniciarBotoes();
                 }
 
 
@@ -755,7 +755,7 @@ namespace TorresDeHanoi
         private void btn2_Click(object sender, EventArgs e)
         {
             if (btn2.FlatStyle != FlatStyle.Standard)
-                reinicarBotoes();
+                reiniciarBotoes();
             else
             {
                 if (btn0.FlatStyle == FlatStyle.Standard && btn1.FlatStyle == FlatStyle.Standard)   // Primeira escolha
@@ -774,7 +774,7 @@ namespace TorresDeHanoi
                         if (!efetuarMovimentoPropriamenteDito(1, 2, 0))
                             System.Windows.Forms.MessageBox.Show("Movimento Irregular");
                     }
-                    reinicarBotoes();
+                    reiniciarBotoes();
                 }
 
 
