@@ -459,7 +459,7 @@ namespace TorresDeHanoi
 
             // The required count is 2^n - 1, e.g. 9 discs gives 511. The double from Math.Pow is
             // truncated to int, which is exact for counts up to the nine available discs.
-            int operacoesNecessarias = (int)(Math.Pow((double)2, (double)MaximoDeDiscos)) - 1;
+            int operacoesNecessarias = (int)Math.Pow(2, MaximoDeDiscos) - 1;
             lblNecessarias.Text = operacoesNecessarias.ToString();
 
             inicializarDados(MaximoDeDiscos);
@@ -658,7 +658,7 @@ namespace TorresDeHanoi
             // btnReiniciar both parse this text again later.
             txtDiscos.Text = nDiscos.ToString();
             txtDiscos.SelectAll();
-            int operacoesNecessarias = (int)(Math.Pow((double)2, (double)nDiscos)) - 1;
+            int operacoesNecessarias = (int)Math.Pow(2, nDiscos) - 1;
             lblNecessarias.Text = operacoesNecessarias.ToString();
             this.Refresh();
         }
